@@ -11,13 +11,12 @@ public class TimerScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// currentTime is copied before difficulty is subtracted, so the shortened totalTime never
-		// takes effect.
-		currentTime = totalTime;
-
         UI = GameObject.FindGameObjectWithTag("UI");
         diffMod = UI.GetComponent<Rigidbody>().mass;
         totalTime -= diffMod;
+
+		// currentTime is copied after difficulty is subtracted, so the round gets shorter.
+		currentTime = totalTime;
 	}
 	
 	// Update is called once per frame
