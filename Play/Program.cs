@@ -64,7 +64,7 @@ public static class Program
     }
 
     /// <summary>`scene N`, then what each active object shows, in the order made.</summary>
-    public static string Screen()
+    static string Screen()
     {
         string shown = "scene " + Application.loadedLevel;
         foreach (GameObject g in SceneManager.objects.Where(g => g.activeInHierarchy))
@@ -131,13 +131,16 @@ public static class Program
         BussController controller = buss.AddComponent<BussController>();
         WinConditionLogic win = buss.AddComponent<WinConditionLogic>();
         win.target = Make("Target", -1, 0.7f).transform;
-        TrailRenderer[] trails = new[] { (-0.5f, -0.3f), (-0.5f, 0.3f), (0.5f, -0.3f), (0.5f, 0.3f) }.Select((p, i) =>
+        TrailRenderer Trail(int n, float x, float y)
         {
-            GameObject trail = Make("Trail" + (i + 1), p.Item1, p.Item2);
+            GameObject trail = Make("Trail" + n, x, y);
             trail.SetActive(false);
             return trail.AddComponent<TrailRenderer>();
-        }).ToArray();
-        (controller.trailRef1, controller.trailRef2, controller.trailRef3, controller.trailRef4) = (trails[0], trails[1], trails[2], trails[3]);
+        }
+        controller.trailRef1 = Trail(1, -0.5f, -0.3f);
+        controller.trailRef2 = Trail(2, -0.5f, 0.3f);
+        controller.trailRef3 = Trail(3, 0.5f, -0.3f);
+        controller.trailRef4 = Trail(4, 0.5f, 0.3f);
         win.text = Make("Time").AddComponent<Text>();
     }
 
