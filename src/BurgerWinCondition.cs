@@ -16,9 +16,8 @@ public class BurgerWinCondition : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Stays true each frame after the last child is gone, so Invoke is queued again every
-        // frame until the scene loads.
-        if (transform.childCount == 0)
+        // won keeps Invoke from being queued again on the frames after the last child is gone.
+        if (transform.childCount == 0 && !won)
         {
             won = true;
             Invoke("GoToNextScene", 1f);

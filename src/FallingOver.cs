@@ -33,7 +33,7 @@ public class FallingOver : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-        if (timer > 0 && timer < 10)
+        if (timer > 0)
         {
             timer -= Time.deltaTime;
         }
@@ -54,11 +54,11 @@ public class FallingOver : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Any trigger contact costs a life. Nothing checks trigger here, so several contacts each cost
-    /// a life.
+    /// A trigger contact costs a life, unless the round is already decided.
     /// </summary>
     void OnTriggerEnter()
     {
+        if (trigger) return;
         Debug.Log("Du faila");
         UI.GetComponent<Rigidbody>().drag -= 1;
         ic.StartCoroutine(ic.NextLevel());

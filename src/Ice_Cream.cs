@@ -83,7 +83,7 @@ public class Ice_Cream : MonoBehaviour {
                 GetComponent<SpriteRenderer>().sprite = currentsprite[3];
             }
 
-			if ((icecream == 12) && !trigger1)
+			if ((icecream == 12) && !trigger1 && !trigger)
 			{
 				// Setting 10 stops the countdown, because it only runs below 10.
 				timer = 10;

@@ -61,7 +61,7 @@ public class PointScript : MonoBehaviour {
 
             UI.GetComponent<Text>().text = "Points: " + points + "\nLives: " + lives;
 
-            if (UI.GetComponent<Rigidbody>().drag <= 0)
+            if (UI.GetComponent<Rigidbody>().drag <= 0 && !trigger)
             {
                Highscore();
             }

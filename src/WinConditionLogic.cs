@@ -71,9 +71,9 @@ public class WinConditionLogic : MonoBehaviour {
 		
 		text.text = Mathf.CeilToInt(currentTime).ToString();
 
-		if (quarter1 && quarter2 && quarter3 && quarter4)
+		if (quarter1 && quarter2 && quarter3 && quarter4 && !won)
 		{
-			// Runs again every frame after a win, so GoToNextScene can be queued several times.
+			// won keeps GoToNextScene from being queued again on the frames after a win.
 			Invoke("GoToNextScene", 1f);
 			won = true;
 		}

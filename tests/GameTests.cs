@@ -40,6 +40,9 @@ public class GameTests
     {
         string screen = Run("load 11", "3.1", "load 11", "3.1", "load 11", "3.1", "1");
         Assert.Equal("scene 10 | UI: Points: 3 / Lives: 0 | HStext: You did 3 russeknots!! /  / Press any key to continue", screen);
+        GameObject scoreScreen = GameObject.Find("HighScore");
+        Program.Command("2");
+        Assert.True(scoreScreen != null); // opened once, not again every second
         Assert.StartsWith("scene 0", Program.Command("Return"));
         Assert.Equal("scene 0 | UI: Points: 0 / Lives: 3", Program.Command("1.1"));
     }
@@ -114,9 +117,13 @@ public class GameTests
         Assert.Equal((1, 3), (Points, Lives));
         Assert.Null(GameObject.Find("Fail"));
 
-        Run("load 5", "", "move Player 0 3 0", "");
+        Run("load 5", "", "move Player 0 3 0", "", "move Player 0 0 0", "", "move Player 0 3 0", "");
         Assert.StartsWith("scene 1", Program.Command("3.1"));
         Assert.Equal((0, 2), (Points, Lives));
+
+        // At difficulty 6 the countdown starts at 10 and still runs down.
+        Assert.StartsWith("scene 1", Run("load 10", "181", "load 5", "10.1"));
+        Assert.Equal((1, 3), (Points, Lives));
     }
 
     [Fact]
