@@ -117,7 +117,7 @@ public class BussController : MonoBehaviour {
     /// </summary>
     TrailRenderer InstantiateTrail(TrailRenderer trailRef)
     {
-        TrailRenderer newTrail = UnityEngine.Object.Instantiate(trailRef, trailRef.transform.position, transform.rotation) as TrailRenderer;
+        TrailRenderer newTrail = UnityEngine.Object.Instantiate(trailRef, trailRef.transform.position, transform.rotation);
         newTrail.gameObject.SetActive(true);
         newTrail.transform.parent = this.transform;
         return newTrail;

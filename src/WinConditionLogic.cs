@@ -47,7 +47,7 @@ public class WinConditionLogic : MonoBehaviour {
 		}
 		
 		// Calculate Angle
-		Vector2 dirToTarget = (Vector2)(transform.position - target.position);
+		Vector2 dirToTarget = transform.position - target.position;
 
 		float angle = Mathf.Atan2 (dirToTarget.y, dirToTarget.x);
 
