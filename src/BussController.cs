@@ -52,8 +52,6 @@ public class BussController : MonoBehaviour {
         float velangle = Mathf.Atan2(rb2d.velocity.y, rb2d.velocity.x);
         Vector2 velDir = new Vector2(Mathf.Cos(velangle), Mathf.Sin(velangle));
 
-        // The dot product is worked out but never read below.
-        float dot = thisDir.x * velDir.x + thisDir.y * velDir.y;
         float diffAngle = Vector2.Angle(thisDir, velDir) * Mathf.Deg2Rad;
         float moveAngle = thisAngle - velangle;
 
@@ -86,7 +84,6 @@ public class BussController : MonoBehaviour {
     /// </summary>
     void Trail(float diffAngle)
     {
-        float velocity = rb2d.velocity.magnitude;
         if (diffAngle > Mathf.PI/10f && !drifting)
         {
             currentTrail1 = InstantiateTrail(trailRef1);
